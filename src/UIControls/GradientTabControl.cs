@@ -254,6 +254,7 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
+            sf.HotkeyPrefix = this.ShowHotkeyPrefix ? System.Drawing.Text.HotkeyPrefix.Show : System.Drawing.Text.HotkeyPrefix.Hide;
             g.SmoothingMode = SmoothingMode.AntiAlias;
 
             Rectangle tabRectCalc = this.GetTabRect(index); //calculate tab rectangle
@@ -459,10 +460,6 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
                 }
             }
 
-            // The hotkey setting is applied only here, so only the bold error and selected text
-            // honors it; regular text drawn above always uses the default prefix handling.
-            sf.HotkeyPrefix = this.ShowHotkeyPrefix ? System.Drawing.Text.HotkeyPrefix.Show : System.Drawing.Text.HotkeyPrefix.Hide;
-
             // Error tabs always get bold error-colored text, whether selected or not.
             if (
                 (tabPage is GradientTabPage) &&
@@ -490,10 +487,6 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-
-            // Drawing happens before the empty colors below get their defaults, so the first paint
-            // uses any still-empty colors and later paints use the system colors.
-            this.DrawControl(e.Graphics);
 
             if (this.BackgroundGradientStart.IsEmpty)
             {
@@ -549,6 +542,8 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
             {
                 this.SelectedBorderColor = SystemColors.ControlText;
             }
+
+            this.DrawControl(e.Graphics);
         }
 
         /// <summary>
