@@ -221,18 +221,25 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
             {
                 LinearGradientBrush bgBrush = new LinearGradientBrush(tabRect, this.BackgroundGradientStart, this.BackgroundGradientStop, this.BackgroundLinearGradientMode);
                 g.FillRectangle(bgBrush, bgRect);
-                g.DrawRectangle(new Pen(this.BackgroundGradientStop), controlRect);
+                bgBrush.Dispose();
+                Pen framePen = new Pen(this.BackgroundGradientStop);
+                g.DrawRectangle(framePen, controlRect);
+                framePen.Dispose();
                 // Shrinking by two pixels keeps the inner frame inside the filled background.
                 tabRect.Width = tabRect.Width - 2;
                 tabRect.Height = tabRect.Height - 2;
-                g.FillRectangle(new SolidBrush(this.TabBorderColor), tabRect);
+                SolidBrush pageBrush = new SolidBrush(this.TabBorderColor);
+                g.FillRectangle(pageBrush, tabRect);
+                pageBrush.Dispose();
                 if (this.Enabled)
                 {
-                    g.DrawRectangle(new Pen(this.ControlBorderColor), tabRect);
+                    Pen borderPen = new Pen(this.ControlBorderColor);
+                    g.DrawRectangle(borderPen, tabRect);
+                    borderPen.Dispose();
                 }
                 else
                 {
-                    g.DrawRectangle(new Pen(Color.DimGray), tabRect);
+                    g.DrawRectangle(Pens.DimGray, tabRect);
                 }
 
                 // Tabs are drawn last so they sit on top of the background and page frame.

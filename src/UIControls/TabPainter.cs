@@ -96,6 +96,10 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
                 // same brush a second time.
                 textColor.Dispose();
                 grayText.Dispose();
+                roundedBrush.Dispose();
+                stringFormat.Dispose();
+                normalFont.Dispose();
+                boldFont.Dispose();
 
             }
             else
