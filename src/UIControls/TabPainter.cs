@@ -44,17 +44,15 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
             {
                 // Get the correct tab rect for drawing
                 Rectangle tabRect = myTabControl.GetTabRect(e.Index);
-                // The selected flag actually holds the control's Enabled state; disabled controls
-                // draw gray text.
-                bool selected = myTabControl.Enabled;
-                SolidBrush backgroundBrush = new SolidBrush(Color.FromArgb(86, 148, 197));
+                // Disabled controls draw gray text.
+                bool enabled = myTabControl.Enabled;
                 LinearGradientBrush roundedBrush = new LinearGradientBrush(tabRect, Color.SkyBlue, Color.FromArgb(55, 93, 124), LinearGradientMode.Vertical);
                 SolidBrush whiteBrush = new SolidBrush(Color.White);
                 SolidBrush grayText = new SolidBrush(SystemColors.GrayText);
                 SolidBrush blackText = new SolidBrush(SystemColors.ControlText);
                 SolidBrush textColor = blackText;
 
-                if (!selected)
+                if (!enabled)
                 {
                     textColor = grayText;
                 }
@@ -75,21 +73,20 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
                 {
                     wholeTab.Inflate(2, 2);
                     
-                    if (selected)
+                    if (enabled)
                     {
                         usedFont = boldFont;
                     }
 
-                    textColor = selected ? whiteBrush : grayText;
+                    textColor = enabled ? whiteBrush : grayText;
 
-                    if (selected)
+                    if (enabled)
                     {
-                        e.Graphics.FillRectangle(roundedBrush, myTabControl.GetTabRect(e.Index));
+                        e.Graphics.FillRectangle(roundedBrush, tabRect);
                     }
                 }
 
                 e.Graphics.DrawString(myTabControl.TabPages[e.Index].Text, usedFont, textColor, wholeTab, stringFormat);
-                backgroundBrush.Dispose();
                 whiteBrush.Dispose();
                 blackText.Dispose();
                 // textColor points to one of the three brushes above, so this call disposes that
