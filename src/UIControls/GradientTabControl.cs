@@ -39,7 +39,7 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
-        #endregion primary methods
+        #endregion public methods
 
         #region properties
         /// <summary>
@@ -370,14 +370,14 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
                     // and shadow edges; values are clamped to 255, so bright colors give a white
                     // highlight.
                     HueSaturationBrightnessColor hueSaturationBrightnessColor = HueSaturationBrightnessColor.FromColor(this.SelectedGradientStop);
-                    Color smooth = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness * 2.0f));
-                    Color dark = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness / (2.0f)));
+                    Color light = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness * 2.0f));
+                    Color dark = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness / 2.0f));
                     backgroundBrush = new LinearGradientBrush(tabRectCalc, this.SelectedGradientStart, this.SelectedGradientStop, this.SelectedLinearGradientMode);
                     g.FillRectangle(backgroundBrush, tabRectCalc);
                     // For the selected button the light edge is at bottom and right and the dark
                     // edge at top and left, so it looks pressed in.
-                    g.DrawLine(new Pen(new SolidBrush(smooth)), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height - 1), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height - 1));
-                    g.DrawLine(new Pen(new SolidBrush(smooth)), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height - 1));
+                    g.DrawLine(new Pen(new SolidBrush(light)), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height - 1), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height - 1));
+                    g.DrawLine(new Pen(new SolidBrush(light)), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height - 1));
                     g.DrawLine(new Pen(new SolidBrush(dark)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y));
                     g.DrawLine(new Pen(new SolidBrush(dark)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height - 1));
                     // The selected button's text moves down one pixel to match the pressed look.
@@ -388,28 +388,28 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
                     (tabPage as GradientTabPage).ErrorOnPage)
                 {
                     HueSaturationBrightnessColor hueSaturationBrightnessColor = HueSaturationBrightnessColor.FromColor(this.ErrorGradientStop);
-                    Color smooth = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness * 2.0f));
-                    Color dark = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness / (2.0f)));
+                    Color light = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness * 2.0f));
+                    Color dark = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness / 2.0f));
                     backgroundBrush = new LinearGradientBrush(tabRectCalc, this.ErrorGradientStart, this.ErrorGradientStop, this.ErrorLinearGradientMode);
                     g.FillRectangle(backgroundBrush, tabRectCalc);
                     // Unpressed buttons reverse the edges: dark at bottom and right, light at top
                     // and left.
                     g.DrawLine(new Pen(new SolidBrush(dark)), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height));
                     g.DrawLine(new Pen(new SolidBrush(dark)), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height));
-                    g.DrawLine(new Pen(new SolidBrush(smooth)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y));
-                    g.DrawLine(new Pen(new SolidBrush(smooth)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height));
+                    g.DrawLine(new Pen(new SolidBrush(light)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y));
+                    g.DrawLine(new Pen(new SolidBrush(light)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height));
                 }
                 else
                 {
                     HueSaturationBrightnessColor hueSaturationBrightnessColor = HueSaturationBrightnessColor.FromColor(this.TabGradientStop);
-                    Color smooth = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness * 2.0f));
-                    Color dark = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness / (2.0f)));
+                    Color light = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness * 2.0f));
+                    Color dark = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness / 2.0f));
                     backgroundBrush = new LinearGradientBrush(tabRectCalc, this.TabGradientStart, this.TabGradientStop, this.TabLinearGradientMode);
                     g.FillRectangle(backgroundBrush, tabRectCalc);
                     g.DrawLine(new Pen(new SolidBrush(dark)), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height));
                     g.DrawLine(new Pen(new SolidBrush(dark)), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height));
-                    g.DrawLine(new Pen(new SolidBrush(smooth)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y));
-                    g.DrawLine(new Pen(new SolidBrush(smooth)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height));
+                    g.DrawLine(new Pen(new SolidBrush(light)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y));
+                    g.DrawLine(new Pen(new SolidBrush(light)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height));
                 }
 
                 if (
@@ -439,12 +439,12 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
                 if (selected)
                 {
                     HueSaturationBrightnessColor hueSaturationBrightnessColor = HueSaturationBrightnessColor.FromColor(this.SelectedGradientStop);
-                    Color smooth = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness * 2.0f));
-                    Color dark = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness / (2.0f)));
+                    Color light = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness * 2.0f));
+                    Color dark = HueSaturationBrightnessColor.FromHueSaturationBrightness(new HueSaturationBrightnessColor(hueSaturationBrightnessColor.Hue, hueSaturationBrightnessColor.Saturation, hueSaturationBrightnessColor.Brightness / 2.0f));
                     backgroundBrush = new LinearGradientBrush(tabRectCalc, this.SelectedGradientStart, this.SelectedGradientStop, this.SelectedLinearGradientMode);
                     g.FillRectangle(backgroundBrush, tabRectCalc);
-                    g.DrawLine(new Pen(new SolidBrush(smooth)), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height - 1), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height - 1));
-                    g.DrawLine(new Pen(new SolidBrush(smooth)), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height - 1));
+                    g.DrawLine(new Pen(new SolidBrush(light)), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height - 1), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height - 1));
+                    g.DrawLine(new Pen(new SolidBrush(light)), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y + tabRectCalc.Height - 1));
                     g.DrawLine(new Pen(new SolidBrush(dark)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X + tabRectCalc.Width, tabRectCalc.Y));
                     g.DrawLine(new Pen(new SolidBrush(dark)), new Point(tabRectCalc.X, tabRectCalc.Y), new Point(tabRectCalc.X, tabRectCalc.Y + tabRectCalc.Height - 1));
                     tabTextArea.Y = tabTextArea.Y + 1.0f;
@@ -582,7 +582,7 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
         /// Override the window procedure to send the appropriate WM_ADJUSTRECT messages when hiding the tab headers.
         /// </summary>
         /// <param name="m">Window message</param>
-        protected override void WndProc(ref System.Windows.Forms.Message m)
+        protected override void WndProc(ref Message m)
         {
             // Returning 1 without calling the base leaves the adjust-rect reply unchanged, so the
             // page fills the whole control and the headers vanish; design mode keeps them visible
