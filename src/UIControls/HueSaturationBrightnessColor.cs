@@ -86,9 +86,9 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
             if (Math.Abs(hueSaturationBrightnessColor._saturation) > float.Epsilon)
             {
                 float fMax = hueSaturationBrightnessColor._brightness;
-                // fMin is the spread between the brightest and darkest channel; for brightness 200
+                // fSpread is the spread between the brightest and darkest channel; for brightness 200
                 // and saturation 255 it is 200, so the lowest channel reaches 0.
-                float fMin = (hueSaturationBrightnessColor._brightness * hueSaturationBrightnessColor._saturation) / 255.0f;
+                float fSpread = (hueSaturationBrightnessColor._brightness * hueSaturationBrightnessColor._saturation) / 255.0f;
                 // The hue is mapped from the 0 to 255 scale back to degrees; 85 becomes 120.
                 float fHue = (hueSaturationBrightnessColor._hue * 360.0f) / 255.0f;
 
@@ -97,38 +97,38 @@ namespace ThermoFisher.Xcalibur.InstStatusControls32.UIControls
                 if (fHue < 60.0f)
                 {
                     r = fMax;
-                    g = ((fHue * fMin) / 60.0f) + (hueSaturationBrightnessColor._brightness - fMin);
-                    b = hueSaturationBrightnessColor._brightness - fMin;
+                    g = ((fHue * fSpread) / 60.0f) + (hueSaturationBrightnessColor._brightness - fSpread);
+                    b = hueSaturationBrightnessColor._brightness - fSpread;
                 }
                 else if (fHue < 120.0f)
                 {
-                    r = (-(fHue - 120.0f) * fMin / 60.0f) + (hueSaturationBrightnessColor._brightness - fMin);
+                    r = (-(fHue - 120.0f) * fSpread / 60.0f) + (hueSaturationBrightnessColor._brightness - fSpread);
                     g = fMax;
-                    b = hueSaturationBrightnessColor._brightness - fMin;
+                    b = hueSaturationBrightnessColor._brightness - fSpread;
                 }
                 else if (fHue < 180.0f)
                 {
-                    r = hueSaturationBrightnessColor._brightness - fMin;
+                    r = hueSaturationBrightnessColor._brightness - fSpread;
                     g = fMax;
-                    b = ((fHue - 120.0f) * fMin / 60.0f) + (hueSaturationBrightnessColor._brightness - fMin);
+                    b = ((fHue - 120.0f) * fSpread / 60.0f) + (hueSaturationBrightnessColor._brightness - fSpread);
                 }
                 else if (fHue < 240.0f)
                 {
-                    r = hueSaturationBrightnessColor._brightness - fMin;
-                    g = -(fHue - 240.0f) * fMin / 60.0f + (hueSaturationBrightnessColor._brightness - fMin);
+                    r = hueSaturationBrightnessColor._brightness - fSpread;
+                    g = -(fHue - 240.0f) * fSpread / 60.0f + (hueSaturationBrightnessColor._brightness - fSpread);
                     b = fMax;
                 }
                 else if (fHue < 300.0f)
                 {
-                    r = ((fHue - 240.0f) * fMin / 60.0f) + (hueSaturationBrightnessColor._brightness - fMin);
-                    g = hueSaturationBrightnessColor._brightness - fMin;
+                    r = ((fHue - 240.0f) * fSpread / 60.0f) + (hueSaturationBrightnessColor._brightness - fSpread);
+                    g = hueSaturationBrightnessColor._brightness - fSpread;
                     b = fMax;
                 }
                 else if (fHue <= 360.0f)
                 {
                     r = fMax;
-                    g = hueSaturationBrightnessColor._brightness - fMin;
-                    b = -(fHue - 360.0f) * fMin / 60.0f + (hueSaturationBrightnessColor._brightness - fMin);
+                    g = hueSaturationBrightnessColor._brightness - fSpread;
+                    b = -(fHue - 360.0f) * fSpread / 60.0f + (hueSaturationBrightnessColor._brightness - fSpread);
                 }
                 else
                 {
